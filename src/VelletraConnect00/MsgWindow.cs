@@ -1,0 +1,6 @@
+namespace HostPC
+{
+    public delegate void delSaveParams();
+    public delegate void delShowMsg(string _strValue);
+
+}
