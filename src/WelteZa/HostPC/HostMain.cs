@@ -569,7 +569,14 @@ namespace HostPC
             _sReadValue = string.Empty;
             _sErrorInfo = string.Empty;
             this._mutex.WaitOne();
-            return true;
+            try
+            {
+                return WriteSingleReg32W(_Style, _sAddress, _sWriteValue, out _sReadValue, out _sErrorInfo);
+            }
+            finally
+            {
+                this._mutex.ReleaseMutex();
+            }
         }
 
         private bool WriteSingleReg32W(ReadAndWriteStyle _Style, string _sAddress, string _sWriteValue, out string _sReadValue, out string _sErrorInfo)
