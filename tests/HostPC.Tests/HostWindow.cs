@@ -19,12 +19,18 @@ namespace HostPC.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private readonly Timer _boxCloser = new Timer { Interval = 20 };
 
-        public readonly HostMain Form = new HostMain();
+        public readonly HostMain Form;
         public readonly List<string> Boxes = new List<string>();
         public readonly List<string> Events = new List<string>();
 
-        public HostWindow()
+        /// <summary>Starts a HostMain, with the parameters saved before when asked, else with none.</summary>
+        public HostWindow(bool _bKeepParams = false)
         {
+            if (!_bKeepParams)
+            {
+                File.Delete(ParamsFile);
+            }
+            this.Form = new HostMain();
             this._boxCloser.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())

@@ -23,6 +23,7 @@ namespace HostPC.Tests
         {
             this._host.Dispose();
             Plc.Clear();
+            System.IO.File.Delete(HostWindow.ParamsFile);
         }
 
         private void Connect()

@@ -1,10 +1,16 @@
+using System;
 using System.Text.RegularExpressions;
 using Xunit;
 
 namespace HostPC.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
+        public void Dispose()
+        {
+            System.IO.File.Delete(HostWindow.ParamsFile);
+        }
+
         [Fact]
         public void StartListsThePortsAndAsksForOneWhenNoneIsSaved()
         {

@@ -118,6 +118,7 @@ namespace HostPC
         public HostMain()
         {
             InitializeComponent();
+            ReadParams();
         }
 
         private void HostMain_Load(object sender, EventArgs e)
@@ -843,6 +844,7 @@ namespace HostPC
         /// </summary>
         private void SaveParams()
         {
+            CYVIRIO.WriteXML(Application.StartupPath + "/Params.xml", this._systemParams);
             if (this._SaveParams != null)
             {
                 this._SaveParams();
