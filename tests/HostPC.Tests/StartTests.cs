@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 
 namespace HostPC.Tests
@@ -29,6 +30,11 @@ namespace HostPC.Tests
             {
                 Assert.Matches(new Regex(@"^\S.*\d: 设备存在串口=>COM3\r\n", RegexOptions.Multiline), host.Info);
                 Assert.Equal("设备存在串口=>COM3", host.Events[0]);
+
+                host.Get<TextBox>("tbxInfo").Text = new string('x', 5001);
+                host.Click("btnLightControl_Motor01");
+
+                Assert.Matches(@"^[^x]+: Request Failed\r\n$", host.Info);
             }
         }
 
