@@ -116,14 +116,16 @@ static int request(int comm_type, int conn_num, int dev_addr, int qty, int bits,
         for (i = 0; i < qty; i++)
         {
             unsigned short *w = table + n + i * words;
-            if (data_w && bits == 1)
-                w[0] = data_w[i] != 0;
-            else if (data_w)
-                w[0] = (unsigned short)data_w[i];
-            if (data_w && words == 2)
-                w[1] = (unsigned short)(data_w[i] >> 16);
             if (!data_w)
                 data_r[i] = w[0] | (words == 2 ? (unsigned)w[1] << 16 : 0);
+            else if (bits == 1)
+                w[0] = data_w[i] != 0;
+            else
+            {
+                w[0] = (unsigned short)data_w[i];
+                if (words == 2)
+                    w[1] = (unsigned short)(data_w[i] >> 16);
+            }
         }
         rc = data_w ? save(ports[conn_num]) : 0;
     }

@@ -54,6 +54,11 @@ namespace HostPC.Tests
             get { return this.Get<TextBox>("tbxInfo").Text; }
         }
 
+        public ToolStripStatusLabel State
+        {
+            get { return this.Get<ToolStripStatusLabel>("tsslConnectedState"); }
+        }
+
         public void Click(string _sButton)
         {
             this.Get<Button>(_sButton).PerformClick();
@@ -70,9 +75,10 @@ namespace HostPC.Tests
         public void Tick(string _sTimer, int _iTimes)
         {
             Timer timer = this.Get<Timer>(_sTimer);
+            MethodInfo onTick = typeof(Timer).GetMethod("OnTick", Private);
             for (int i = 0; i < _iTimes; i++)
             {
-                typeof(Timer).GetMethod("OnTick", Private).Invoke(timer, new object[] { EventArgs.Empty });
+                onTick.Invoke(timer, new object[] { EventArgs.Empty });
             }
         }
 

@@ -59,7 +59,7 @@ namespace HostPC.Tests
             CYVIRIO.WriteXML(HostWindow.ParamsFile, new Params { SComName = "COM3", BAutoConnect = true });
             using (HostWindow host = new HostWindow(true))
             {
-                Assert.Equal("连接成功", host.Get<StatusStrip>("statusStrip1").Items[0].Text);
+                Assert.Equal("连接成功", host.State.Text);
                 Assert.Equal("COM3", host.Get<TextBox>("tbxPort").Text);
                 Assert.DoesNotContain("请输入设备上存在的串口号", host.Info);
             }
@@ -67,7 +67,7 @@ namespace HostPC.Tests
             CYVIRIO.WriteXML(HostWindow.ParamsFile, new Params { SComName = "COM9", BAutoConnect = true });
             using (HostWindow host = new HostWindow(true))
             {
-                Assert.NotEqual("连接成功", host.Get<StatusStrip>("statusStrip1").Items[0].Text);
+                Assert.NotEqual("连接成功", host.State.Text);
                 Assert.Contains("请输入设备上存在的串口号", host.Info);
             }
         }

@@ -32,25 +32,20 @@ namespace HostPC.Tests
             this._host.Click("btnConnect");
         }
 
-        private string State
-        {
-            get { return this._host.Get<StatusStrip>("statusStrip1").Items[0].Text; }
-        }
-
         [Fact]
         public void ConnectAndDisconnect()
         {
             this.Connect();
 
-            Assert.Equal("连接成功", this.State);
-            Assert.Equal(Color.Lime, this._host.Get<StatusStrip>("statusStrip1").Items[0].BackColor);
+            Assert.Equal("连接成功", this._host.State.Text);
+            Assert.Equal(Color.Lime, this._host.State.BackColor);
             Assert.True(this._host.Get<System.Windows.Forms.Timer>("T_ReadPLC").Enabled);
             Assert.True(System.IO.File.Exists(Plc.File));
 
             this._host.Click("btnDisConnect");
 
-            Assert.Equal("断开连接", this.State);
-            Assert.Equal(Color.Red, this._host.Get<StatusStrip>("statusStrip1").Items[0].BackColor);
+            Assert.Equal("断开连接", this._host.State.Text);
+            Assert.Equal(Color.Red, this._host.State.BackColor);
             this._host.Form.LightControl(0, true);
             Assert.Equal(0u, Plc.Get("M2"));
         }
@@ -67,8 +62,8 @@ namespace HostPC.Tests
             {
                 Environment.SetEnvironmentVariable("DMT_PLC_DIR", null);
             }
-            Assert.Equal("连接失败", this.State);
-            Assert.Equal(Color.Red, this._host.Get<StatusStrip>("statusStrip1").Items[0].BackColor);
+            Assert.Equal("连接失败", this._host.State.Text);
+            Assert.Equal(Color.Red, this._host.State.BackColor);
 
             this._host.Get<TextBox>("tbxPort").Text = "COMx";
             this._host.Click("btnConnect");
