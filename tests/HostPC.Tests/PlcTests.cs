@@ -221,6 +221,25 @@ namespace HostPC.Tests
             {
                 Assert.Equal(0u, Plc.Get("M" + m));
             }
+
+            // while another caller holds the serial link, the OK outputs of cameras 1 and 0 wait for it
+            Mutex link = this._host.Get<Mutex>("_mutex1");
+            Thread caller = new Thread(() =>
+            {
+                link.WaitOne();
+                Thread.Sleep(400);
+                link.ReleaseMutex();
+            });
+            caller.Start();
+            Thread.Sleep(50);
+            Stopwatch watch = Stopwatch.StartNew();
+            this._host.Form.OutputOK(1, 300);
+            Thread.Sleep(100);
+            Assert.Equal(0u, Plc.Get("M10"));
+            this._host.Form.OutputOK(0, 0);
+            Assert.True(watch.ElapsedMilliseconds >= 300);
+            Thread.Sleep(600);
+            Assert.Equal(0u, Plc.Get("M10"));
         }
 
         [Fact]

@@ -675,6 +675,7 @@ namespace HostPC
 
         private bool WriteSingleCoilW(ReadAndWriteStyle _Style, string _sAddress, string _sWriteValue, out string _sReadValue, out string _sErrorInfo)
         {
+            this._mutex1.WaitOne();
             _sReadValue = string.Empty;
             _sErrorInfo = string.Empty;
             try
@@ -759,6 +760,7 @@ namespace HostPC
             }
             finally
             {
+                this._mutex1.ReleaseMutex();
             }
         }
 
