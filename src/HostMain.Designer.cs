@@ -25,7 +25,7 @@ namespace HostPC
             this.label7 = new System.Windows.Forms.Label();
             this.tbx_FEncoderResolution_M1 = new System.Windows.Forms.TextBox();
             this.label6 = new System.Windows.Forms.Label();
-            this.tbx_CodeStep_M1 = new System.Windows.Forms.TextBox();
+            this.tbx_GrabStep_M1 = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
             this.tbx_ZhouChang_M1 = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
@@ -34,7 +34,7 @@ namespace HostPC
             this.label8 = new System.Windows.Forms.Label();
             this.tbx_FEncoderResolution_M2 = new System.Windows.Forms.TextBox();
             this.label12 = new System.Windows.Forms.Label();
-            this.tbx_CodeStep_M2 = new System.Windows.Forms.TextBox();
+            this.tbx_GrabStep_M2 = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();
             this.tbx_ZhouChang_M2 = new System.Windows.Forms.TextBox();
             this.label14 = new System.Windows.Forms.Label();
@@ -123,7 +123,7 @@ namespace HostPC
             this.tpMotor1.Controls.Add(this.label7);
             this.tpMotor1.Controls.Add(this.tbx_FEncoderResolution_M1);
             this.tpMotor1.Controls.Add(this.label6);
-            this.tpMotor1.Controls.Add(this.tbx_CodeStep_M1);
+            this.tpMotor1.Controls.Add(this.tbx_GrabStep_M1);
             this.tpMotor1.Controls.Add(this.label4);
             this.tpMotor1.Controls.Add(this.tbx_ZhouChang_M1);
             this.tpMotor1.Controls.Add(this.label3);
@@ -177,15 +177,15 @@ namespace HostPC
             this.label6.TabIndex = 4;
             this.label6.Text = "编码器分辨率：";
             // 
-            // tbx_CodeStep_M1
+            // tbx_GrabStep_M1
             // 
-            this.tbx_CodeStep_M1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.tbx_CodeStep_M1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.tbx_CodeStep_M1.Location = new System.Drawing.Point(3, 61);
-            this.tbx_CodeStep_M1.Name = "tbx_CodeStep_M1";
-            this.tbx_CodeStep_M1.Size = new System.Drawing.Size(253, 26);
-            this.tbx_CodeStep_M1.TabIndex = 3;
-            this.tbx_CodeStep_M1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbx_CodeStep_M1_KeyPress_1);
+            this.tbx_GrabStep_M1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tbx_GrabStep_M1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.tbx_GrabStep_M1.Location = new System.Drawing.Point(3, 61);
+            this.tbx_GrabStep_M1.Name = "tbx_GrabStep_M1";
+            this.tbx_GrabStep_M1.Size = new System.Drawing.Size(253, 26);
+            this.tbx_GrabStep_M1.TabIndex = 3;
+            this.tbx_GrabStep_M1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbx_GrabStep_M1_KeyPress);
             // 
             // label4
             // 
@@ -225,7 +225,7 @@ namespace HostPC
             this.tpMotor2.Controls.Add(this.label8);
             this.tpMotor2.Controls.Add(this.tbx_FEncoderResolution_M2);
             this.tpMotor2.Controls.Add(this.label12);
-            this.tpMotor2.Controls.Add(this.tbx_CodeStep_M2);
+            this.tpMotor2.Controls.Add(this.tbx_GrabStep_M2);
             this.tpMotor2.Controls.Add(this.label13);
             this.tpMotor2.Controls.Add(this.tbx_ZhouChang_M2);
             this.tpMotor2.Controls.Add(this.label14);
@@ -279,15 +279,15 @@ namespace HostPC
             this.label12.TabIndex = 12;
             this.label12.Text = "编码器分辨率：";
             // 
-            // tbx_CodeStep_M2
+            // tbx_GrabStep_M2
             // 
-            this.tbx_CodeStep_M2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.tbx_CodeStep_M2.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.tbx_CodeStep_M2.Location = new System.Drawing.Point(3, 61);
-            this.tbx_CodeStep_M2.Name = "tbx_CodeStep_M2";
-            this.tbx_CodeStep_M2.Size = new System.Drawing.Size(253, 26);
-            this.tbx_CodeStep_M2.TabIndex = 11;
-            this.tbx_CodeStep_M2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbx_CodeStep_M2_KeyPress_1);
+            this.tbx_GrabStep_M2.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tbx_GrabStep_M2.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.tbx_GrabStep_M2.Location = new System.Drawing.Point(3, 61);
+            this.tbx_GrabStep_M2.Name = "tbx_GrabStep_M2";
+            this.tbx_GrabStep_M2.Size = new System.Drawing.Size(253, 26);
+            this.tbx_GrabStep_M2.TabIndex = 11;
+            this.tbx_GrabStep_M2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbx_GrabStep_M2_KeyPress);
             // 
             // label13
             // 
@@ -719,13 +719,13 @@ namespace HostPC
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.TextBox tbx_FEncoderResolution_M1;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.TextBox tbx_CodeStep_M1;
+        private System.Windows.Forms.TextBox tbx_GrabStep_M1;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox tbx_ThresDistance_M2;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TextBox tbx_FEncoderResolution_M2;
         private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.TextBox tbx_CodeStep_M2;
+        private System.Windows.Forms.TextBox tbx_GrabStep_M2;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.TextBox tbx_ZhouChang_M2;
         private System.Windows.Forms.Label label14;

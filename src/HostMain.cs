@@ -322,16 +322,16 @@ namespace HostPC
             }
         }
 
-        private void tbx_CodeStep_M1_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void tbx_GrabStep_M1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
-                if (IsNumberic(this.tbx_CodeStep_M1.Text))
+                if (IsNumberic(this.tbx_GrabStep_M1.Text))
                 {
-                    if (float.Parse(this.tbx_CodeStep_M1.Text) != this._systemParams.MotorPamrams01.FGrabStep)
+                    if (float.Parse(this.tbx_GrabStep_M1.Text) != this._systemParams.MotorPamrams01.FGrabStep)
                     {
                         this.T_ReadPLC.Enabled = false;
-                        this._systemParams.MotorPamrams01.FGrabStep = float.Parse(this.tbx_CodeStep_M1.Text);
+                        this._systemParams.MotorPamrams01.FGrabStep = float.Parse(this.tbx_GrabStep_M1.Text);
                         string sReadData;
                         string sErrorInfo;
                         if (ReadAndWrite(ReadAndWriteStyle.WriteSingleRegister32_bit, "D2010", ((int)(this._systemParams.MotorPamrams01.FGrabStep * 1000)).ToString(), out sReadData, out sErrorInfo))
@@ -421,16 +421,16 @@ namespace HostPC
             }
         }
 
-        private void tbx_CodeStep_M2_KeyPress_1(object sender, KeyPressEventArgs e)
+        private void tbx_GrabStep_M2_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)
             {
-                if (IsNumberic(this.tbx_CodeStep_M2.Text))
+                if (IsNumberic(this.tbx_GrabStep_M2.Text))
                 {
-                    if (float.Parse(this.tbx_CodeStep_M2.Text) != this._systemParams.MotorPamrams02.FGrabStep)
+                    if (float.Parse(this.tbx_GrabStep_M2.Text) != this._systemParams.MotorPamrams02.FGrabStep)
                     {
                         this.T_ReadPLC.Enabled = false;
-                        this._systemParams.MotorPamrams02.FGrabStep = float.Parse(this.tbx_CodeStep_M2.Text);
+                        this._systemParams.MotorPamrams02.FGrabStep = float.Parse(this.tbx_GrabStep_M2.Text);
                         string sReadData;
                         string sErrorInfo;
                         if (ReadAndWrite(ReadAndWriteStyle.WriteSingleRegister32_bit, "D2020", ((int)(this._systemParams.MotorPamrams02.FGrabStep * 1000)).ToString(), out sReadData, out sErrorInfo))
@@ -509,12 +509,12 @@ namespace HostPC
             this.tbxPort.Text = this._systemParams.SComName;
             this.cbxCompensateMode.Text = this._systemParams.CompensateMode.ToString();
             this.tbx_ZhouChang_M1.Text = this._systemParams.MotorPamrams01.FZhouChang.ToString();
-            this.tbx_CodeStep_M1.Text = this._systemParams.MotorPamrams01.FGrabStep.ToString();
+            this.tbx_GrabStep_M1.Text = this._systemParams.MotorPamrams01.FGrabStep.ToString();
             this.tbx_FEncoderResolution_M1.Text = this._systemParams.MotorPamrams01.FEncoderResolution.ToString();
             this.tbx_ThresDistance_M1.Text = this._systemParams.MotorPamrams01.FThresDistance.ToString();
 
             this.tbx_ZhouChang_M2.Text = this._systemParams.MotorPamrams02.FZhouChang.ToString();
-            this.tbx_CodeStep_M2.Text = this._systemParams.MotorPamrams02.FGrabStep.ToString();
+            this.tbx_GrabStep_M2.Text = this._systemParams.MotorPamrams02.FGrabStep.ToString();
             this.tbx_FEncoderResolution_M2.Text = this._systemParams.MotorPamrams02.FEncoderResolution.ToString();
             this.tbx_ThresDistance_M2.Text = this._systemParams.MotorPamrams02.FThresDistance.ToString();
             if (_systemParams.BAutoConnect)
@@ -1122,7 +1122,7 @@ namespace HostPC
             this.T_ReadPLC.Enabled = true;
         }
 
-        int i = 0;
+        private int _iTickCount = 0;
         private void T_ReadPLC_Tick(object sender, EventArgs e)
         {
             this.T_ReadPLC.Enabled = false;
@@ -1134,7 +1134,7 @@ namespace HostPC
             }
             if (this._bConnect)
             {
-                if (i > 1000)
+                if (this._iTickCount > 1000)
                 {
                     string sReadValue = string.Empty;
                     string sErrorInfo = string.Empty;
@@ -1162,10 +1162,10 @@ namespace HostPC
                         }
                         lblActStepDist_Motor02.Text = this._systemParams.MotorPamrams02.FGrabStep.ToString();
                     }
-                    i = 0;
+                    this._iTickCount = 0;
                 }
-                i++;
-                this.Text = i.ToString();
+                this._iTickCount++;
+                this.Text = this._iTickCount.ToString();
             }
             this.T_ReadPLC.Enabled = true;
         }

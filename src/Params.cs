@@ -126,18 +126,18 @@ namespace HostPC
             }
         }
 
-        private float _fCodeStep = 2500;
+        private float _fEncoderResolution = 2500;
 
         [DisplayName("编码器分辨率")]
         public float FEncoderResolution
         {
             get
             {
-                return _fCodeStep;
+                return _fEncoderResolution;
             }
             set
             {
-                _fCodeStep = value;
+                _fEncoderResolution = value;
             }
         }
 

@@ -108,8 +108,8 @@ namespace HostPC.Tests
         public void MotorParameterIsWrittenTimesAThousandAndANonNumberIsRefused()
         {
             this.Connect();
-            this._host.Enter("tbx_CodeStep_M1", "12.5");
-            this._host.Enter("tbx_CodeStep_M1", "abc");
+            this._host.Enter("tbx_GrabStep_M1", "12.5");
+            this._host.Enter("tbx_GrabStep_M1", "abc");
 
             Assert.Equal(12500u, Plc.Get32(2010));
             Assert.Equal(new[] { "写入电机一步长值： 12.5 成功", "输入内容不是数字" }, this._host.Boxes);
