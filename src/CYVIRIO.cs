@@ -43,8 +43,7 @@ namespace HostPC
                     using (XmlReader reader = XmlReader.Create(sr, settings))
                     {
                         XmlSerializer serializer = new XmlSerializer(typeof(T));
-                        T obj = (T)serializer.Deserialize(reader);
-                        return obj;
+                        return (T)serializer.Deserialize(reader);
                     }
                 }
             }

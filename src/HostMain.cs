@@ -296,7 +296,7 @@ namespace HostPC
 
         private void tbx_ZhouChang_M1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_ZhouChang_M1.Text))
                 {
@@ -324,7 +324,7 @@ namespace HostPC
 
         private void tbx_GrabStep_M1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_GrabStep_M1.Text))
                 {
@@ -352,7 +352,7 @@ namespace HostPC
 
         private void tbx_FEncoderResolution_M1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_FEncoderResolution_M1.Text))
                 {
@@ -380,7 +380,7 @@ namespace HostPC
 
         private void tbx_ThresDistance_M1_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_ThresDistance_M1.Text))
                 {
@@ -395,7 +395,7 @@ namespace HostPC
 
         private void tbx_ZhouChang_M2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_ZhouChang_M2.Text))
                 {
@@ -423,7 +423,7 @@ namespace HostPC
 
         private void tbx_GrabStep_M2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_GrabStep_M2.Text))
                 {
@@ -451,7 +451,7 @@ namespace HostPC
 
         private void tbx_FEncoderResolution_M2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_FEncoderResolution_M2.Text))
                 {
@@ -479,7 +479,7 @@ namespace HostPC
 
         private void tbx_ThresDistance_M2_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 if (IsNumberic(this.tbx_ThresDistance_M2.Text))
                 {
@@ -593,12 +593,11 @@ namespace HostPC
                 uint[] buf_data_r = { 0 };
                 uint[] buf_data_w = { Convert.ToUInt32(_sWriteValue) };
                 string sSieral = "DVP";
-                string sAddr = _sAddress;
                 int slave_addr = 0;
                 int qty = 1;
                 int dev_addr;
 
-                dev_addr = DevToAddrW(sSieral, sAddr, qty);
+                dev_addr = DevToAddrW(sSieral, _sAddress, qty);
                 if (dev_addr == -1)
                 {
                     _sErrorInfo = "Invalid Product of Series";
@@ -685,12 +684,11 @@ namespace HostPC
                 uint[] buf_data_r = { 0 };
                 uint[] buf_data_w = { Convert.ToUInt32(_sWriteValue) };
                 string sSieral = "DVP";
-                string sAddr = _sAddress;
                 int slave_addr = 0;
                 int qty = 1;
                 int dev_addr;
 
-                dev_addr = DevToAddrW(sSieral, sAddr, qty);
+                dev_addr = DevToAddrW(sSieral, _sAddress, qty);
                 if (dev_addr == -1)
                 {
                     _sErrorInfo = "Invalid Product of Series";
